@@ -1,0 +1,11 @@
+namespace NorlaLix.Models
+{
+    /// <summary>
+    /// Camera kinds the calculator supports.
+    /// </summary>
+    public enum CameraType
+    {
+        SelfContained,
+        LongTimeRec,
+    }
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Linq;
+
+namespace NorlaLix.Models
+{
+    /// <summary>
+    /// Represents PromonU800
+    /// </summary>
+    public class PromonU800 : StreamingCamera
+    {
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PromonU800"/> class.
+        /// </summary>
+        public PromonU800()
+        {
+            Name = Constants.PROMON_U800_NAME;
+            Description = Constants.PROMON_U800_DESC;
+            Image = Constants.PROMON_U750_IMAGE;
+            MinX = Constants.PROMON_U800_MIN_X;
+            MaxX = Constants.PROMON_U800_MAX_X;
+            MinY = Constants.PROMON_U800_MIN_Y;
+            MaxY = Constants.PROMON_U800_MAX_Y;
+            IncY = Constants.PROMON_U800_INC_Y;
+            MaxFps = Constants.PROMON_U800_MAX_FPS;
+            PixelSize = Constants.PROMON_U800_PIXELSIZE;
+            Memories = Constants.STREAMING_MEMORY;
+
+            // Width to height to maximum fps table, read by the inherited StreamingCamera lookups.
+            LUT = Parser.ParseLUT("PromonU800.lut");
+
+            // Starting frame rate paired with the full MaxX by MaxY frame.
+            Fps = 210;
+            Width = MaxX;
+            Height = MaxY;
+            Memory = Memories.Last();
+        }
+
+        /// <summary>
+        /// Calculates the maximum recording length.
+        /// </summary>
+        public override float CalculateMaxLength()
+        {            
+            // No multiplier is applied. The frames count below matches this.
+            return CalculateLength(Width);
+        }
+
+        /// <summary>
+        /// Calculates the maximum recording length in frames.
+        /// </summary>
+        public override long CalculateMaxLengthFrames()
+        {
+            return CalculateLengthFrames(Width);
+        }
+    }
+}

@@ -1,26 +1,56 @@
+using System;
+using System.Linq;
+
 namespace NorlaLix.Models
 {
     /// <summary>
-    /// Shares the 1664 × 1664 sensor and 6.5 pixel size of the L-VIT 1000 but declares no bit modes
-    /// and sets no subtitle here.
+    /// Represents PromonU1000
     /// </summary>
-    public class PromonU1000 : BaseCamera
+    public class PromonU1000 : StreamingCamera
     {
-        public PromonU1000() : base("Promon-U 1000")
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PromonU1000"/> class.
+        /// </summary>
+        public PromonU1000()
         {
-			MaxX = 1664;
-			MaxY = 1664;
-			PixelSize = 6.5f;
-            IsSelected = true;
-            Image = Constants.PROMON_U1000_IMAGE;
-            Description = "Featuring 2.85 inch Sunlight-Readable full VGA display; Live display of up to 3 full HD video channels; " +
-                "Dual ADVT with Fast Analog Amplifier for fast and noiseless output; " +
-                "Fiber output interface for live viewing Display output using only single Fiber pair; " +
-                "Supports Variable Bit mode as per application such as Bright field or Retinal Blood Flow or Internal Light Injection (ILI); " +
-                "Supports on-the-go selective digital bit truncation or expansion for HD signal capture and analysis; " +
-                "Direct to disk recording supports Full Resolution image analysis for offline Retinal Blood Flow measurements";
+            Name = Constants.PROMON_U1000_NAME;
+            Description = Constants.PROMON_U1000_DESC;
+            Image = Constants.PROMON_U750_IMAGE;
+            MinX = Constants.PROMON_U1000_MIN_X;
+            MaxX = Constants.PROMON_U1000_MAX_X;
+            MinY = Constants.PROMON_U1000_MIN_Y;
+            MaxY = Constants.PROMON_U1000_MAX_Y;
+            IncY = Constants.PROMON_U1000_INC_Y;
+            MaxFps = Constants.PROMON_U1000_MAX_FPS;
+            PixelSize = Constants.PROMON_U1000_PIXELSIZE;
+            Memories = Constants.STREAMING_MEMORY;
 
-		}
+            // Width to height to maximum fps table, read by the inherited StreamingCamera lookups.
+            LUT = Parser.ParseLUT("PromonU1000.lut");
 
+            // Starting frame rate paired with the full MaxX by MaxY frame.
+            Fps = 138;
+            Width = MaxX;
+            Height = MaxY;
+            Memory = Memories.Last();
+        }
+
+        /// <summary>
+        /// Calculates the maximum recording length.
+        /// </summary>
+        public override float CalculateMaxLength()
+        {            
+            // No multiplier is applied, unlike the Promon 500 series. The frames count below
+            // matches this.
+            return CalculateLength(Width);
+        }
+
+        /// <summary>
+        /// Calculates the maximum recording length in frames.
+        /// </summary>
+        public override long CalculateMaxLengthFrames()
+        {
+            return CalculateLengthFrames(Width);
+        }
     }
 }

@@ -1,26 +1,55 @@
+using System;
+using System.Linq;
+
 namespace NorlaLix.Models
 {
     /// <summary>
-    /// 1288 × 968 sensor with 6.5 pixel size; the calculator starts at 1288 pixels for this camera.
+    /// Represents PromonU750
     /// </summary>
-    public class PromonU750 : BaseCamera
+    public class PromonU750 : StreamingCamera
     {
-        public PromonU750() : base("Promon-U 750")
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PromonU750"/> class.
+        /// </summary>
+        public PromonU750()
         {
-            MaxX = 1288;
-            MaxY = 968;
-            PixelSize = 6.5f;
-            IsSelected = true;
+            Name = Constants.PROMON_U750_NAME;
+            Description = Constants.PROMON_U750_DESC;
             Image = Constants.PROMON_U750_IMAGE;
-            Subtitle = "Self-Contained Live View Appliance with integrated Lens, Battery and storage";
-            // The parts are joined without spaces after the semicolons.
-            Description = "Featuring 2.85 inch Sunlight-Readable full VGA display;"+
-                "Live display of up to 3 full HD video channels;"+
-                "Dual ADVT with Fast Analog Amplifier for fast and noiseless output;"+
-                "Fiber output interface for live viewing Display output using only single Fiber pair;"+
-                "Supports Variable Bit mode as per application such as Bright field or Retinal Blood Flow or Internal Light Injection (ILI);"+
-                "Supports on-the-go selective digital bit truncation or expansion for HD signal capture and analysis;"+
-                "Direct to disk recording supports Full Resolution image analysis for offline Retinal Blood Flow measurements";
+            MinX = Constants.PROMON_U750_MIN_X;
+            MaxX = Constants.PROMON_U750_MAX_X;
+            MinY = Constants.PROMON_U750_MIN_Y;
+            MaxY = Constants.PROMON_U750_MAX_Y;
+            IncY = Constants.PROMON_U750_INC_Y;
+            MaxFps = Constants.PROMON_U750_MAX_FPS;
+            PixelSize = Constants.PROMON_U750_PIXELSIZE;
+            Memories = Constants.STREAMING_MEMORY;
+
+            // Width to height to maximum fps table, read by the inherited StreamingCamera lookups.
+            LUT = Parser.ParseLUT("PromonU750.lut");
+
+            // Starting frame rate paired with the full MaxX by MaxY frame.
+            Fps = 203;
+            Width = MaxX;
+            Height = MaxY;
+            Memory = Memories.Last();
+        }
+
+        /// <summary>
+        /// Calculates the maximum recording length.
+        /// </summary>
+        public override float CalculateMaxLength()
+        {
+            // No multiplier is applied. The frames count below matches this.
+            return CalculateLength(Width);
+        }
+
+        /// <summary>
+        /// Calculates the maximum recording length in frames.
+        /// </summary>
+        public override long CalculateMaxLengthFrames()
+        {
+            return CalculateLengthFrames(Width);
         }
     }
 }

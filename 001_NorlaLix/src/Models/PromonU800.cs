@@ -1,26 +1,56 @@
+using System;
+using System.Linq;
+
 namespace NorlaLix.Models
 {
     /// <summary>
-    /// 1568 × 1200 sensor with 6.5 pixel size; its description parts are joined without spaces
-    /// after the semicolons.
+    /// Represents PromonU800
     /// </summary>
-    public class PromonU800 : BaseCamera
+    public class PromonU800 : StreamingCamera
     {
-        public PromonU800() : base("Promon-U 800")
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PromonU800"/> class.
+        /// </summary>
+        public PromonU800()
         {
-            MaxX = 1568;
-            MaxY = 1200;
-            PixelSize = 6.5f;
-            IsSelected = true;
-            Image = Constants.PROMON_U800_IMAGE;
-            Subtitle = "Self-Contained Live View Appliance with integrated Lens, Battery and storage";
-            Description = "Featuring 2.85 inch Sunlight-Readable full VGA display;" +
-                "Live display of up to 3 full HD video channels;" +
-                "Dual ADVT with Fast Analog Amplifier for fast and noiseless output;" +
-                "Fiber output interface for live viewing Display output using only single Fiber pair;" +
-                "Supports Variable Bit mode as per application such as Bright field or Retinal Blood Flow or Internal Light Injection (ILI);" +
-                "Supports on-the-go selective digital bit truncation or expansion for HD signal capture and analysis;" +
-                "Direct to disk recording supports Full Resolution image analysis for offline Retinal Blood Flow measurements";
+            Name = Constants.PROMON_U800_NAME;
+            Description = Constants.PROMON_U800_DESC;
+            Image = Constants.PROMON_U750_IMAGE;
+            MinX = Constants.PROMON_U800_MIN_X;
+            MaxX = Constants.PROMON_U800_MAX_X;
+            MinY = Constants.PROMON_U800_MIN_Y;
+            MaxY = Constants.PROMON_U800_MAX_Y;
+            IncY = Constants.PROMON_U800_INC_Y;
+            MaxFps = Constants.PROMON_U800_MAX_FPS;
+            PixelSize = Constants.PROMON_U800_PIXELSIZE;
+            Memories = Constants.STREAMING_MEMORY;
+
+            // Width to height to maximum fps table, read by the inherited StreamingCamera lookups.
+            LUT = Parser.ParseLUT("PromonU800.lut");
+
+            // Starting frame rate paired with the full MaxX by MaxY frame.
+            Fps = 210;
+            Width = MaxX;
+            Height = MaxY;
+            Memory = Memories.Last();
+        }
+
+        /// <summary>
+        /// Calculates the maximum recording length.
+        /// </summary>
+        public override float CalculateMaxLength()
+        {            
+            // No multiplier is applied. The frames count below matches this.
+            return CalculateLength(Width);
+        }
+
+        /// <summary>
+        /// Calculates the maximum recording length in frames.
+        /// </summary>
+        public override long CalculateMaxLengthFrames()
+        {
+            return CalculateLengthFrames(Width);
         }
     }
 }

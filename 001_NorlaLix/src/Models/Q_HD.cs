@@ -1,20 +1,75 @@
+using System;
+using System.Linq;
+
 namespace NorlaLix.Models
 {
-	/// <summary>
-	/// 2048 × 1080 sensor, 6.5 pixel size, with four bit modes pairing 8 to 14 with 0 to 3.
-	/// </summary>
-	public class Q_HD : BaseCamera
-	{
-        public Q_HD() : base("Q-HD") 
-        { 
-            MaxX = 2048;
+    /// <summary>
+    /// Camera limited to a fixed set of resolutions. Frame rate comes from the active resolution
+    /// entry, not from a formula.
+    /// </summary>
+    public class Q_HD : HighspeedCamera
+    {
+        public Q_HD()
+        {
+            Name = Constants.Q_HD_NAME;
+            Description = Constants.Q_HD_DESC;
+            Image = Constants.C_SERIES_IMAGE;
+
+            MinX = Constants.Q_SERIES_MIN_X;
+            MaxX = 1920;
+            MinY = Constants.Q_SERIES_MIN_Y;
             MaxY = 1080;
-            PixelSize = 6.5f;
-            BitModes = new BitModeItem[] { new BitModeItem(8, 0), new BitModeItem(10, 1), new BitModeItem(12, 2), new BitModeItem(14, 3) };
-            Image = Constants.Q_HD_IMAGE;
-            Description = "The ideal solution for Confocal, STED, STORM, SPIN, NLO, SPIM, Visible Light OCT, etc. and other applications that require high speed illumination. " +
-                "Capable of imaging HD resolution at 300 fps, operative in free-running and reset/async trigger mode. Adjustable B/W depth ensures maximum dynamic range. " +
-                "Requires camera controller and USB 3.0 cable.";
+            MinFps = Constants.Q_SERIES_MIN_FPS;
+            MaxFps = Constants.Q_SERIES_MAX_FPS;
+            PixelSize = Constants.Q_HD_PIXELSIZE;
+            Kernel = Constants.Q_SERIES_KERNEL;
+            Memories = Constants.HIGHSPEED_MEMORY;
+            Resolutions = Constants.Q_HD_Resolution;
+            // The starting fps, width and height are all taken from the first resolution entry.
+            ActiveRes = Resolutions.First();
+
+            Fps = ActiveRes.MaxFps;
+            Width = ActiveRes.Width;
+            Height = ActiveRes.Height;
+            Memory = Memories.Last();
         }
-	}
+
+        /// <summary>
+        /// Calculates the maximum frames per second.
+        /// </summary>
+        public override int CalculateMaxFps()
+        {
+            // The maximum depends only on the chosen resolution entry, not on Width or Height.
+            return ActiveRes.MaxFps;
+        }
+
+        /// <summary>
+        /// Calculates the maximum recording length.
+        /// </summary>
+        public override float CalculateMaxLength()
+        {
+            return CalculateLength(Width);
+        }
+
+        /// <summary>
+        /// Calculates the maximum recording length in frames.
+        /// </summary>
+        public override long CalculateMaxLengthFrames()
+        {
+            return CalculateLengthFrames(Width);
+        }
+
+        /// <summary>
+        /// Size limits are fixed at 1920 by 1080, whatever fps is set.
+        /// </summary>
+        public override int CalculateMaxX()
+        {
+            return MaxX;
+        }
+
+        public override int CalculateMaxY()
+        {
+            return MaxY;
+        }
+    }
 }

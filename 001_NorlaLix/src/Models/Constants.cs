@@ -16,6 +16,8 @@ namespace NorlaLix.Models
         public static string FACEBOOK_NAME = "cameravendor";
         public static string FACEBOOK_URL = "https://www.facebook.com/cameravendor";
 
+        public static string ApplicationDataFilename = "ApplicationData.xml";
+
         /// <summary>
         /// Timing coefficients in seconds that are not used by the S_Series formula in this
         /// document; S_Series uses the LUPA_ set.

@@ -103,12 +103,12 @@ namespace NorlaLix.Views
         /// </summary>
         Matrix Matrix;
 
-        public ItemDetailPage()
+        public ItemDetailPage(ItemDetailViewModel viewModel)
         {
             // Matrix is assigned before the view model and InitializeComponent, so it is set
             // before any later step on this page can touch it.
             Matrix = Matrix.Instance;
-            BindingContext = new ItemDetailViewModel();
+            BindingContext = m_viewModel = viewModel;
 
             // The list controls named below exist only after InitializeComponent, so the item
             // templates must be assigned after this call.

@@ -8,35 +8,16 @@ using Xamarin.Forms.Xaml;
 
 namespace NorlaLix.Views
 {
-    [DesignTimeVisible(false)]
     public partial class ItemDetailPage : ContentPage, INotifyPropertyChanged
     {
         ItemDetailViewModel m_viewModel;
-        private bool m_ShowConfigDetail = false;
-        public bool ShowConfigDetail
-        {
-            get => m_ShowConfigDetail;
-            private set
-            {
-                m_ShowConfigDetail = value;
-                OnPropertyChanged("ShowConfigDetail");
-            }
-        }
-
-        public ItemDetailPage(ItemDetailViewModel viewModel)
-        {
-            InitializeComponent();
-            BindingContext = m_viewModel = viewModel;
-        }
 
         /// <summary>
         /// Without a view model the page falls back to a new C_Series camera.
         /// </summary>
         public ItemDetailPage()
+            : this(new ItemDetailViewModel(new C_Series()))
         {
-            InitializeComponent();
-            m_viewModel = new ItemDetailViewModel(new C_Series());
-            BindingContext = m_viewModel;
         }
 
         protected override void OnSizeAllocated(double width, double height)

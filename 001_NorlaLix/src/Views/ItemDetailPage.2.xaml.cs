@@ -146,7 +146,7 @@ namespace NorlaLix.Views
                     Margin = new Thickness(-5, -2, 5, -2),
                     WidthRequest = 65,
                     LineBreakMode = LineBreakMode.WordWrap,
-                    FontSize = (double)new FontSizeConverter().ConvertFrom("Micro"),
+                    FontSize = (double)new FontSizeConverter().ConvertFromInvariantString("Micro"),
                     VerticalTextAlignment = TextAlignment.Center,
                     HorizontalTextAlignment = TextAlignment.Center,
                 };
@@ -177,7 +177,7 @@ namespace NorlaLix.Views
                 {
                     Margin = new Thickness(5, -2, 5, -2),
                     LineBreakMode = LineBreakMode.WordWrap,
-                    FontSize = (double)new FontSizeConverter().ConvertFrom("Small"),
+                    FontSize = (double)new FontSizeConverter().ConvertFromInvariantString("Small"),
                     VerticalTextAlignment = TextAlignment.Start,
                     HorizontalTextAlignment = TextAlignment.Start
                 };

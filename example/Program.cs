@@ -17,6 +17,8 @@ namespace Example
         public static App Start()
         {
             Forms.Init();
+            // The app's activity is declared portrait.
+            CrossDeviceOrientation.Current.LockOrientation(DeviceOrientations.Portrait);
             var app = new App();
             MessagingCenter.Subscribe<LensCalculatorPage>(app, "AllowLandscape", sender => CrossDeviceOrientation.Current.UnlockOrientation());
             MessagingCenter.Subscribe<LensCalculatorPage>(app, "PreventLandscape", sender => CrossDeviceOrientation.Current.LockOrientation(DeviceOrientations.Portrait));

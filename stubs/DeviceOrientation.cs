@@ -23,10 +23,7 @@ namespace Plugin.DeviceOrientation
 
     public class DeviceOrientationImplementation
     {
-        /// <summary>
-        /// The device starts held in portrait, as the phone head's activity declares.
-        /// </summary>
-        public DeviceOrientations? LockedOrientation { get; private set; } = DeviceOrientations.Portrait;
+        public DeviceOrientations? LockedOrientation { get; private set; }
 
         public DeviceOrientations CurrentOrientation { get; private set; } = DeviceOrientations.Portrait;
 

@@ -503,7 +503,7 @@ namespace NorlaLix.Models
             {
                 return 1.0f;
             }
-            // Example: 1,024,000 frames at 1000 fps gives 1024 seconds.
+            // Example: 1,024 frames at 1000 fps gives 1.024 seconds.
             return (float)CalculateLengthFrames(iXres) / (float)Fps;
         }
 
@@ -516,8 +516,8 @@ namespace NorlaLix.Models
                 return 1;
             }
             // Memory.Value is scaled by 1024*1000*1000 bytes and 8 bits per byte. Example: Value 1
-            // gives 8.192e12 bits; 1000 x 1000 pixels at 8 bits is 8e6 bits per frame, so
-            // 1,024,000 frames.
+            // gives 8.192e9 bits; 1000 x 1000 pixels at 8 bits is 8e6 bits per frame, so
+            // 1,024 frames.
             float mem = (float)Memory.Value  * 1024*1000*1000*8;
             float res = (float)iXres * (float)Height * (float)Bitmode.Value;
             return (long)(mem / res);

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Linq;
 using NorlaLix;
 using NorlaLix.Models;
@@ -11,6 +13,18 @@ using Xunit;
 
 namespace NorlaLix.Tests
 {
+    static class Culture
+    {
+        /// <summary>
+        /// The expected texts are written with the invariant culture's number format.
+        /// </summary>
+        [ModuleInitializer]
+        internal static void UseInvariantCulture()
+        {
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+        }
+    }
+
     /// <summary>
     /// Starts the app as the example does, with local application data in a folder of its own.
     /// </summary>

@@ -28,9 +28,9 @@ namespace Xamarin.Forms
         {
             if (application.MainPage is NavigationPage navigationPage)
             {
-                var stack = navigationPage.Navigation.NavigationStack;
                 navigationPage.Pushed += (sender, e) =>
                 {
+                    var stack = navigationPage.Navigation.NavigationStack;
                     stack[stack.Count - 2].SendDisappearing();
                     Show(e.Page);
                 };

@@ -82,6 +82,13 @@ namespace NorlaLix.Tests
             Assert.Equal(87565, lvit1000.MaxFramerate);
             lvit1000.Fps = 50000;
             Assert.Equal(18, lvit1000.MaxHeight);
+            // A frame rate above the table's first entry allows no height, and the camera recovers.
+            lvit1000.Fps = 150000;
+            Assert.Equal(0, lvit1000.MaxHeight);
+            Assert.True(lvit1000.InvalidSettings);
+            lvit1000.Fps = 500;
+            Assert.Equal(1080, lvit1000.MaxHeight);
+            Assert.False(lvit1000.InvalidSettings);
 
             var vit41 = new Series4_1();
             vit41.Height = 9;

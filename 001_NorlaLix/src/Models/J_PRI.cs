@@ -94,9 +94,9 @@ namespace NorlaLix.Models
             if (Config == null)
                 return 1;
             // Takes the last entry still at or above Fps, which is the tallest step allowed.
-            // First() throws when Fps exceeds every entry. IndexOf returns the first equal value,
-            // which only matters if an entry repeats.
-            int ym = LUT[Config.Index].IndexOf(LUT[Config.Index].AsEnumerable().Reverse().Where(x => x >= Fps).First());
+            // When Fps exceeds every entry, FirstOrDefault gives 0, IndexOf -1 and the result 0.
+            // IndexOf returns the first equal value, which only matters if an entry repeats.
+            int ym = LUT[Config.Index].IndexOf(LUT[Config.Index].AsEnumerable().Reverse().Where(x => x >= Fps).FirstOrDefault());
             
             return MinY + (int)ym * 64;
         }

@@ -124,9 +124,9 @@ namespace NorlaLix.Models
         {
             if (Speedgrade == null)
                 return 1;
-            // Finds the tallest 16-row step whose rate still reaches Fps. First() throws when Fps
-            // is above every entry in the table.
-            int ym = LUT[Speedgrade.Index].IndexOf(LUT[Speedgrade.Index].AsEnumerable().Reverse().Where(x => x >= Fps).First());
+            // Finds the tallest 16-row step whose rate still reaches Fps. When Fps is above every
+            // entry in the table, IndexOf gives -1 and the result is 0.
+            int ym = LUT[Speedgrade.Index].IndexOf(LUT[Speedgrade.Index].AsEnumerable().Reverse().Where(x => x >= Fps).FirstOrDefault());
             
             // The step index converts back to rows from MinY in 16-row increments.
             return MinY + (int)ym * 16;

@@ -72,9 +72,10 @@ namespace NorlaLix.Models
         public override int CalculateMaxY()
         {
             // Searching from the end finds the last entry still at or above Fps. If Fps is above
-            // every entry, First throws. Equal values at the start (the repeated 100000s) resolve
-            // to the first matching index, because IndexOf returns the first occurrence.
-            var idx = LUT.IndexOf(LUT.AsEnumerable().Reverse().Where(x => x >= Fps).First());
+            // every entry, IndexOf gives -1 and the result is 0. Equal values at the start (the
+            // repeated 100000s) resolve to the first matching index, because IndexOf returns the
+            // first occurrence.
+            var idx = LUT.IndexOf(LUT.AsEnumerable().Reverse().Where(x => x >= Fps).FirstOrDefault());
             // Each table step is two rows, so index 5 gives MinY + 10.
             return MinY + idx * 2;
         }

@@ -76,8 +76,8 @@ namespace NorlaLix.Models
         public override int CalculateMaxY()
         {
             // Takes the last entry still at or above Fps, which is the largest height that allows
-            // it. First throws when Fps is above the first entry.
-            var idx = LUT.IndexOf(LUT.AsEnumerable().Reverse().Where(x => x >= Fps).First());
+            // it. When Fps is above the first entry, IndexOf gives -1 and the result is 0.
+            var idx = LUT.IndexOf(LUT.AsEnumerable().Reverse().Where(x => x >= Fps).FirstOrDefault());
             // The step is four rows, so index 10 gives MinY + 40.
             return MinY + idx * 4;
         }

@@ -86,8 +86,8 @@ namespace NorlaLix.Models
             }
 
             // The last entry of the grade's table still at or above Fps gives the tallest height;
-            // First throws if Fps is above all of them.
-            var idx = LUT[Speedgrade.Index].IndexOf(LUT[Speedgrade.Index].AsEnumerable().Reverse().Where(x => x >= Fps).First());
+            // if Fps is above all of them, IndexOf gives -1 and the result is 0.
+            var idx = LUT[Speedgrade.Index].IndexOf(LUT[Speedgrade.Index].AsEnumerable().Reverse().Where(x => x >= Fps).FirstOrDefault());
             return MinY + idx * 16;
         }
 

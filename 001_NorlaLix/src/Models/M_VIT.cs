@@ -70,9 +70,9 @@ namespace NorlaLix.Models
         public override int CalculateMaxY()
         {
             // Chooses the largest height index whose rate still reaches Fps. Because the values
-            // strictly fall, IndexOf finds that same entry. First throws if Fps is above the first
-            // entry.
-            var idx = LUT.IndexOf(LUT.AsEnumerable().Reverse().Where(x => x >= Fps).First());
+            // strictly fall, IndexOf finds that same entry. If Fps is above the first entry,
+            // IndexOf gives -1 and the result is 0.
+            var idx = LUT.IndexOf(LUT.AsEnumerable().Reverse().Where(x => x >= Fps).FirstOrDefault());
             return MinY + idx * 4;
         }
 

@@ -54,8 +54,8 @@ namespace NorlaLix.Models
         {
             // Finds the largest index whose fps still reaches Fps. IndexOf returns the first
             // occurrence of that value, so a value that repeats maps to its lowest index. If Fps
-            // exceeds every entry, First throws InvalidOperationException.
-            int idx = LUT.IndexOf(LUT.AsEnumerable().Reverse().Where(x => x >= Fps).First());
+            // exceeds every entry, IndexOf gives -1 and the result is 0.
+            int idx = LUT.IndexOf(LUT.AsEnumerable().Reverse().Where(x => x >= Fps).FirstOrDefault());
 
             return MinY + idx * 2;
         }

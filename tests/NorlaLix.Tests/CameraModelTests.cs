@@ -57,7 +57,8 @@ namespace NorlaLix.Tests
             jpri.Config = jpri.Configs[0];
             Assert.Equal((1500, 1152), (jpri.Width, jpri.Height));
             Assert.Equal((1500, 1152, 2500), Limits(jpri));
-            Assert.Equal(42032, jpri.SequenceLengthFrames);
+            // Width 1500 is stored as the next multiple of the 432 kernel, 1728.
+            Assert.Equal(52541, jpri.SequenceLengthFrames);
 
             var lpri = new L_PRI();
             lpri.Speedgrade = lpri.Speedgrades[0];

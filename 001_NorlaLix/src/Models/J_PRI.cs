@@ -72,7 +72,7 @@ namespace NorlaLix.Models
         {
             int xx = Math.Max(MinX, Width);
             if (xx % Kernel != 0)
-                return (int)(xx / Kernel + 2) * Kernel;
+                return (int)(xx / Kernel + 1) * Kernel;
             return xx;
         }
 

@@ -72,10 +72,9 @@ namespace NorlaLix.Models
         public override int CalculateMaxY()
         {
             // Searching from the end finds the last entry still at or above Fps. If Fps is above
-            // every entry, IndexOf gives -1 and the result is 0. Equal values at the start (the
-            // repeated 100000s) resolve to the first matching index, because IndexOf returns the
-            // first occurrence.
-            var idx = LUT.IndexOf(LUT.AsEnumerable().Reverse().Where(x => x >= Fps).FirstOrDefault());
+            // every entry, LastIndexOf gives -1 and the result is 0. Equal values at the start (the
+            // repeated 100000s) resolve to the last matching index, the tallest of those steps.
+            var idx = LUT.LastIndexOf(LUT.AsEnumerable().Reverse().Where(x => x >= Fps).FirstOrDefault());
             // Each table step is two rows, so index 5 gives MinY + 10.
             return MinY + idx * 2;
         }

@@ -52,10 +52,10 @@ namespace NorlaLix.Models
 
         public override int CalculateMaxY()
         {
-            // Finds the largest index whose fps still reaches Fps. IndexOf returns the first
-            // occurrence of that value, so a value that repeats maps to its lowest index. If Fps
-            // exceeds every entry, IndexOf gives -1 and the result is 0.
-            int idx = LUT.IndexOf(LUT.AsEnumerable().Reverse().Where(x => x >= Fps).FirstOrDefault());
+            // Finds the largest index whose fps still reaches Fps. LastIndexOf returns the last
+            // occurrence of that value, so a value that repeats maps to its highest index. If Fps
+            // exceeds every entry, LastIndexOf gives -1 and the result is 0.
+            int idx = LUT.LastIndexOf(LUT.AsEnumerable().Reverse().Where(x => x >= Fps).FirstOrDefault());
 
             return MinY + idx * 2;
         }

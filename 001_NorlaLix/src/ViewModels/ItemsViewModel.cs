@@ -140,10 +140,11 @@ namespace NorlaLix.ViewModels
                 // happens before handlers attach below, so loading does not trigger a save.
                 LoadFavoritesList();
                 
-                // Handlers attach on every load, so repeated loads of the same items add extra
-                // subscriptions.
+                // Handlers attach on every load; detaching first keeps one subscription per
+                // camera when a reload returns the same items.
                 foreach (var item in items)
                 {
+                    item.PropertyChanged -= Item_PropertyChanged;
                     item.PropertyChanged += Item_PropertyChanged;
                 }
             }

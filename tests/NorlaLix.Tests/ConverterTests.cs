@@ -35,7 +35,7 @@ namespace NorlaLix.Tests
 
             box.NumericValue = 2049.9m;
             Assert.Equal(Color.Red, converter.Convert(2048, typeof(Color), box, null));
-            box.NumericValue = 2048.9m;
+            box.NumericValue = 2048m;
             Assert.Equal(Color.Black, converter.Convert(2048, typeof(Color), box, null));
             box.NumericValue = null;
             Assert.Equal(Color.Black, converter.Convert(2048, typeof(Color), box, null));

@@ -17,8 +17,8 @@ namespace NorlaLix.Converter
             {
                 if ((parameter as NumericTextBox).NumericValue != null)
                 {
-                    // Casting to int drops any fraction, so 1145.9 compares as 1145.
-                    var p = (int)(parameter as NumericTextBox).NumericValue;
+                    // The typed value keeps its fraction, so 1145.9 is larger than 1145.
+                    var p = (decimal)(parameter as NumericTextBox).NumericValue;
                     // Expects an int bound value; any other type throws an InvalidCastException.
                     int v = (int)value;
                     if (p > v)

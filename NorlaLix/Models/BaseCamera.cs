@@ -106,7 +106,7 @@ namespace NorlaLix.Models
             }
         }
 
-        private bool m_Favorit { get; set; }
+        private bool m_Favorit;
         public bool Favorit { get
             {
                 return m_Favorit;
@@ -504,7 +504,7 @@ namespace NorlaLix.Models
                 return 1.0f;
             }
             // Example: 1,024 frames at 1000 fps gives 1.024 seconds.
-            return (float)CalculateLengthFrames(iXres) / (float)Fps;
+            return (float)CalculateLengthFrames(iXres) / Fps;
         }
 
         public long CalculateLengthFrames(Int32 iXres)
@@ -518,8 +518,8 @@ namespace NorlaLix.Models
             // Memory.Value is scaled by 1024*1000*1000 bytes and 8 bits per byte. Example: Value 1
             // gives 8.192e9 bits; 1000 x 1000 pixels at 8 bits is 8e6 bits per frame, so
             // 1,024 frames.
-            float mem = (float)Memory.Value  * 1024*1000*1000*8;
-            float res = (float)iXres * (float)Height * (float)Bitmode.Value;
+            float mem = Memory.Value  * 1024*1000*1000*8;
+            float res = (float)iXres * Height * Bitmode.Value;
             return (long)(mem / res);
         }
 
@@ -529,13 +529,13 @@ namespace NorlaLix.Models
         /// </summary>
         public void SetRatio(float ratio)
         {
-            int fittingHeight = Math.Max(MinY, Math.Min((int)((float)MaxX / ratio), MaxY));
+            int fittingHeight = Math.Max(MinY, Math.Min((int)(MaxX / ratio), MaxY));
             // Rounds up to the next multiple of IncY. With IncY 4, 1022 becomes 1024.
             if ((fittingHeight % IncY) != 0)
             {
                 fittingHeight += IncY - (fittingHeight % IncY);
             }
-            int fittingWidth = (int)((float)fittingHeight * ratio);
+            int fittingWidth = (int)(fittingHeight * ratio);
 
             int xMax = Math.Max(MinX, Math.Min(fittingWidth, MaxX));
             // Setting Width makes CalculateMaxY reflect the new width. The loop below steps the
@@ -547,7 +547,7 @@ namespace NorlaLix.Models
             for (int kernelOverflowYMax = CalculateMaxY(); fittingHeight >= kernelOverflowYMax && fittingHeight > MinY && (kernelOverflowYMax > MinY || kernelOverflowYMax == 0); kernelOverflowYMax = CalculateMaxY(), fittingHeight -= IncY)
             {
 
-                fittingWidth = (int)((float)fittingHeight * ratio);
+                fittingWidth = (int)(fittingHeight * ratio);
 
                 xMax = Math.Max(MinX, Math.Min(fittingWidth, MaxX));
 
@@ -559,13 +559,12 @@ namespace NorlaLix.Models
             {
                 fittingHeight += IncY;
             }
-            int realYMax = fittingHeight;
 
 
 
             // Clamps to MinY..MaxY and rounds up to the IncY step again, because the steps above
             // can leave the range.
-            int yMax = Math.Max(MinY, Math.Min(realYMax, MaxY));
+            int yMax = Math.Max(MinY, Math.Min(fittingHeight, MaxY));
             if ((yMax % IncY) != 0)
             {
                 yMax += IncY - (yMax % IncY);

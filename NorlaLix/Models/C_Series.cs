@@ -36,7 +36,7 @@ namespace NorlaLix.Models
         {
             // Yields an odd kernel count: 2*ceil(n)-1, so n=3.2 gives 7; results below 5 are
             // raised to 5.
-            double e = 2 * Math.Ceiling((double)((Width / Constants.C_SERIES_MOD_FAC + Kernel) / (2 * Kernel))) - 1;
+            double e = 2 * Math.Ceiling((Width / Constants.C_SERIES_MOD_FAC + Kernel) / (2 * Kernel)) - 1;
             return Math.Max(5, (int)e);
         }
 

@@ -1,4 +1,3 @@
-using NorlaLix.Models;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Reflection;
@@ -21,9 +20,9 @@ namespace NorlaLix.Models
                 // Recomputed on every read, so it follows Expanded as soon as that change is
                 // raised.
                 if (!Expanded)
-                    return Xamarin.Forms.ImageSource.FromResource("NorlaLix.Images.collapsed_blue.png", typeof(App).GetTypeInfo().Assembly);
+                    return ImageSource.FromResource("NorlaLix.Images.collapsed_blue.png", typeof(App).GetTypeInfo().Assembly);
                 else
-                    return Xamarin.Forms.ImageSource.FromResource("NorlaLix.Images.expanded_blue.png", typeof(App).GetTypeInfo().Assembly);
+                    return ImageSource.FromResource("NorlaLix.Images.expanded_blue.png", typeof(App).GetTypeInfo().Assembly);
             } }
 
         public int CamCount { get; set; }

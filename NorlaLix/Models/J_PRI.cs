@@ -13,7 +13,7 @@ namespace NorlaLix.Models
         private readonly List<List<int>> LUT;
         private readonly List<int> LUTmaxX;
         private readonly List<int> LUTmaxY;
-        private readonly float LiveBufferSize = (float)1.24416e+9;
+        private readonly float LiveBufferSize = 1.24416e+9f;
 
         public J_PRI()
         {
@@ -72,7 +72,7 @@ namespace NorlaLix.Models
         {
             int xx = Math.Max(MinX, Width);
             if (xx % Kernel != 0)
-                return (int)(xx / Kernel + 1) * Kernel;
+                return (xx / Kernel + 1) * Kernel;
             return xx;
         }
 
@@ -80,7 +80,7 @@ namespace NorlaLix.Models
         {
             int yy = Math.Max(MinY, Height);
             if (yy % MinY != 0)
-                return (int)(yy / MinY + 1) * MinY;
+                return (yy / MinY + 1) * MinY;
             return yy;
         }
 
@@ -98,7 +98,7 @@ namespace NorlaLix.Models
             // IndexOf returns the first equal value, which only matters if an entry repeats.
             int ym = LUT[Config.Index].IndexOf(LUT[Config.Index].AsEnumerable().Reverse().Where(x => x >= Fps).FirstOrDefault());
             
-            return MinY + (int)ym * 64;
+            return MinY + ym * 64;
         }
 
         public override int CalculateMaxFps()

@@ -129,7 +129,7 @@ namespace NorlaLix.Models
             int ym = LUT[Speedgrade.Index].IndexOf(LUT[Speedgrade.Index].AsEnumerable().Reverse().Where(x => x >= Fps).FirstOrDefault());
             
             // The step index converts back to rows from MinY in 16-row increments.
-            return MinY + (int)ym * 16;
+            return MinY + ym * 16;
         }
 
         public override int CalculateMaxFps()
